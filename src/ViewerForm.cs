@@ -237,10 +237,10 @@ namespace fileScanToPayload
         }
 
         /// <summary>
-        /// Runs on the worker thread and must not touch controls. Each result is handed over
-        /// through currentScanItem and currentScanValue, and ReportProgress carries it to the UI
-        /// thread. scanitems keys are ListView indexes, so the list must not be rescanned while
-        /// this runs.
+        /// Runs on the worker thread and must not touch controls. Each result is set in
+        /// currentScanItem and currentScanValue, and ReportProgress carries it to the UI thread
+        /// as its user state. scanitems keys are ListView indexes, so the list must not be
+        /// rescanned while this runs.
         /// </summary>
         private void lookupSelectedMovies()
         {
@@ -261,10 +261,9 @@ namespace fileScanToPayload
                     IMDb im = new IMDb(storyname, false);
                     currentScanItem = imdbitem.Key;
                     currentScanValue = im.Title;
-                    // Any value other than 100 means "one row finished". The fields are
-                    // overwritten by the next item, so a later result can reach the UI before an
-                    // earlier report is handled.
-                    backgroundWorker1.ReportProgress(10);
+                    // Any value other than 100 means "one row finished". The row's index and
+                    // title travel with the report, since the next item overwrites the fields.
+                    backgroundWorker1.ReportProgress(10, new KeyValuePair<int, string>(currentScanItem, currentScanValue));
                 }
                 catch { } // ignore? that's okay
 
@@ -534,14 +533,15 @@ namespace fileScanToPayload
         private void backgroundWorker1_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             // 100 only means the run has finished. Any other value carries a row index and title
-            // to write into column 3.
+            // in its user state to write into column 3.
             if (e.ProgressPercentage == 100)   // this is our finsihed 100% check.  it's not necc if you aren't going to hit 100%
             {
                 btnCancelScan.Visible = false;
             }
             else
             {
-                lstvwMyFileList.Items[currentScanItem].SubItems[3].Text = currentScanValue;
+                KeyValuePair<int, string> result = (KeyValuePair<int, string>)e.UserState;
+                lstvwMyFileList.Items[result.Key].SubItems[3].Text = result.Value;
             }
         }
 
