@@ -192,8 +192,9 @@ namespace fileScanToPayload.Tests
             Scan(false);
             Click("btnSelectAll");
             form.savePayloadXml(saved, Get<CheckBox>("chkSubset").Checked);
-            Assert.Equal(3, XDocument.Load(saved).Root.Elements("payload").Count());
-            Assert.Empty(XDocument.Load(saved).Descendants("subsetmatching"));
+            XDocument payloadFile = XDocument.Load(saved);
+            Assert.Equal(3, payloadFile.Root.Elements("payload").Count());
+            Assert.Empty(payloadFile.Descendants("subsetmatching"));
         }
 
         [Fact]
