@@ -76,7 +76,7 @@ namespace fileScanToPayload
             string searchExtensions = this.txtSearchExtensions.Text.Replace(',', '|');
             string searchPattern = "^(?<Movie>.*)(" + searchExtensions + ")$";
 
-            Regex re = new Regex(searchPattern);
+            Regex re = new Regex(searchPattern, RegexOptions.IgnoreCase);
 
             SearchOption mySearchOption = System.IO.SearchOption.TopDirectoryOnly; // searches just the top directory
 
@@ -194,10 +194,22 @@ namespace fileScanToPayload
 
         private void btnScanFolder_Click(object sender, EventArgs e)
         {
+            // A running lookup holds row indexes, so the list is not rebuilt under it.
+            if (backgroundWorker1.IsBusy)
+            {
+                return;
+            }
 
             this.Cursor = Cursors.WaitCursor;
 
-            populateFilenames(this.txtbxFolderToScan.Text);
+            try
+            {
+                populateFilenames(this.txtbxFolderToScan.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("error scanning folder:\r\n" + ex.Message);
+            }
 
             this.Cursor = Cursors.Default;
 
@@ -239,8 +251,8 @@ namespace fileScanToPayload
         /// <summary>
         /// Runs on the worker thread and must not touch controls. Each result is set in
         /// currentScanItem and currentScanValue, and ReportProgress carries it to the UI thread
-        /// as its user state. scanitems keys are ListView indexes, so the list must not be
-        /// rescanned while this runs.
+        /// as its user state. scanitems keys are ListView indexes, so Scan Files does nothing
+        /// while this runs.
         /// </summary>
         private void lookupSelectedMovies()
         {
@@ -306,8 +318,11 @@ namespace fileScanToPayload
                 }
             }
 
-            // Clipboard.SetText throws on an empty string, which happens when no row is checked.
-            System.Windows.Forms.Clipboard.SetText(stb.ToString());
+            // Clipboard.SetText throws on an empty string, so nothing is copied when no row is checked.
+            if (stb.Length > 0)
+            {
+                System.Windows.Forms.Clipboard.SetText(stb.ToString());
+            }
 
         }
 
@@ -475,6 +490,12 @@ namespace fileScanToPayload
 
         private void button1_Click_1(object sender, EventArgs e)
         {
+            // A click while a lookup still runs, cancelled or not, starts nothing.
+            if (backgroundWorker1.IsBusy)
+            {
+                return;
+            }
+
             // Each run takes a fresh snapshot of the checked rows' phrases, keyed by row index.
             scanitems.Clear();
 
@@ -489,7 +510,6 @@ namespace fileScanToPayload
                 }
             }
 
-            // RunWorkerAsync throws if a previous lookup is still running.
             backgroundWorker1.RunWorkerAsync();
 
             btnCancelScan.Visible = true;

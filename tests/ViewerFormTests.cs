@@ -141,6 +141,17 @@ namespace fileScanToPayload.Tests
             Scan(true);
             Assert.Equal(4, List.Items.Count);
             Assert.Equal("Aliens 1986 ", Row("sub/aliens.1986.avi").SubItems[1].Text);
+
+            Get<TextBox>("txtbxFolderToScan").Text = Path.Combine(folder, "missing");
+            bool errorShown = false;
+            AnswerDialogs(messageBox =>
+            {
+                errorShown = true;
+                ClickInDialog(messageBox, "OK");
+            });
+            Click("btnScanFolder");
+            Assert.True(errorShown);
+            Assert.Equal(Cursors.Default, form.Cursor);
         }
 
         [Fact]
@@ -157,6 +168,10 @@ namespace fileScanToPayload.Tests
         public void CopySelectedPutsPhraseTabPathOfCheckedRowsOnTheClipboard()
         {
             Scan(false);
+            Clipboard.SetText("before");
+            Click("button3");
+            Assert.Equal("before", Clipboard.GetText());
+
             Row("Alien.1979.avi").Checked = true;
             Click("button3");
             Assert.Equal("Alien 1979 \t" + Path.Combine(folder, "Alien.1979.avi") + Environment.NewLine, Clipboard.GetText());
@@ -238,6 +253,10 @@ namespace fileScanToPayload.Tests
             Scan(false);
             Click("btnSelectAll");
             ScanImdb(Enumerable.Range(0, 5000).Select(index => "Filler " + index).Concat(new[] { "Alien" }).ToArray());
+            // Scan IMDB and Scan Files start nothing while the lookup runs.
+            Click("button1");
+            Scan(true);
+            Assert.Equal(23, List.Items.Count);
             Click("btnCancelScan");
             Assert.False(Get<Button>("btnCancelScan").Visible);
 
