@@ -28,12 +28,12 @@ namespace fileScanToPayload
         private System.Windows.Forms.CheckBox chkBxIncludeSubdir;
         private System.Windows.Forms.ColumnHeader imdb;
         private System.Windows.Forms.TextBox txtSearchExtensions;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnScanImdb;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button btnImdbToPhrase;
         private System.Windows.Forms.Button btnSaveAs;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button btnCopySelected;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.CheckBox chkSubset;
         private System.Collections.Hashtable hashSeriesInfo = new System.Collections.Hashtable();
@@ -462,7 +462,7 @@ namespace fileScanToPayload
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void moveSelectedFilesToTv(object sender, EventArgs e)
         {
 
      
@@ -488,7 +488,7 @@ namespace fileScanToPayload
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btnScanImdb_Click(object sender, EventArgs e)
         {
             // A click while a lookup still runs, cancelled or not, starts nothing.
             if (backgroundWorker1.IsBusy)
@@ -515,7 +515,7 @@ namespace fileScanToPayload
             btnCancelScan.Visible = true;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnImdbToPhrase_Click(object sender, EventArgs e)
         {
             copyImdbToPhrase();
         }
@@ -540,7 +540,7 @@ namespace fileScanToPayload
             
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnCopySelected_Click(object sender, EventArgs e)
         {
             copyPhraseToClipboard();
         }
@@ -565,7 +565,7 @@ namespace fileScanToPayload
             }
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void btnCancelScan_Click(object sender, EventArgs e)
         {
             // This only requests cancellation. The worker stops before starting its next item, not
             // during a lookup in progress.
@@ -595,12 +595,12 @@ namespace fileScanToPayload
             this.btnSelectNone = new System.Windows.Forms.Button();
             this.chkBxIncludeSubdir = new System.Windows.Forms.CheckBox();
             this.txtSearchExtensions = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnScanImdb = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.label1 = new System.Windows.Forms.Label();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnImdbToPhrase = new System.Windows.Forms.Button();
             this.btnSaveAs = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btnCopySelected = new System.Windows.Forms.Button();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.chkSubset = new System.Windows.Forms.CheckBox();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
@@ -750,15 +750,15 @@ namespace fileScanToPayload
             this.txtSearchExtensions.Text = "mkv,avi";
             this.toolTip1.SetToolTip(this.txtSearchExtensions, "Type of file to scan for separate with comma");
             // 
-            // button1
+            // btnScanImdb
             // 
-            this.button1.Location = new System.Drawing.Point(107, 31);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(80, 23);
-            this.button1.TabIndex = 32;
-            this.button1.Text = "Scan IMDB";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.btnScanImdb.Location = new System.Drawing.Point(107, 31);
+            this.btnScanImdb.Name = "btnScanImdb";
+            this.btnScanImdb.Size = new System.Drawing.Size(80, 23);
+            this.btnScanImdb.TabIndex = 32;
+            this.btnScanImdb.Text = "Scan IMDB";
+            this.btnScanImdb.UseVisualStyleBackColor = true;
+            this.btnScanImdb.Click += new System.EventHandler(this.btnScanImdb_Click);
             // 
             // label1
             // 
@@ -770,15 +770,15 @@ namespace fileScanToPayload
             this.label1.TabIndex = 33;
             this.label1.Text = "extension";
             // 
-            // button2
+            // btnImdbToPhrase
             // 
-            this.button2.Location = new System.Drawing.Point(193, 31);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(92, 23);
-            this.button2.TabIndex = 34;
-            this.button2.Text = "IMDB>>Phrase";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnImdbToPhrase.Location = new System.Drawing.Point(193, 31);
+            this.btnImdbToPhrase.Name = "btnImdbToPhrase";
+            this.btnImdbToPhrase.Size = new System.Drawing.Size(92, 23);
+            this.btnImdbToPhrase.TabIndex = 34;
+            this.btnImdbToPhrase.Text = "IMDB>>Phrase";
+            this.btnImdbToPhrase.UseVisualStyleBackColor = true;
+            this.btnImdbToPhrase.Click += new System.EventHandler(this.btnImdbToPhrase_Click);
             // 
             // btnSaveAs
             // 
@@ -791,16 +791,16 @@ namespace fileScanToPayload
             this.btnSaveAs.UseVisualStyleBackColor = true;
             this.btnSaveAs.Click += new System.EventHandler(this.btnSaveAs_Click);
             // 
-            // button3
+            // btnCopySelected
             // 
-            this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button3.Location = new System.Drawing.Point(268, 241);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(131, 23);
-            this.button3.TabIndex = 35;
-            this.button3.Text = "Copy Selected";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.btnCopySelected.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCopySelected.Location = new System.Drawing.Point(268, 241);
+            this.btnCopySelected.Name = "btnCopySelected";
+            this.btnCopySelected.Size = new System.Drawing.Size(131, 23);
+            this.btnCopySelected.TabIndex = 35;
+            this.btnCopySelected.Text = "Copy Selected";
+            this.btnCopySelected.UseVisualStyleBackColor = true;
+            this.btnCopySelected.Click += new System.EventHandler(this.btnCopySelected_Click);
             // 
             // saveFileDialog1
             // 
@@ -834,7 +834,7 @@ namespace fileScanToPayload
             this.btnCancelScan.Text = "Cancel";
             this.btnCancelScan.UseVisualStyleBackColor = true;
             this.btnCancelScan.Visible = false;
-            this.btnCancelScan.Click += new System.EventHandler(this.button4_Click);
+            this.btnCancelScan.Click += new System.EventHandler(this.btnCancelScan_Click);
             // 
             // ViewerForm
             // 
@@ -844,11 +844,11 @@ namespace fileScanToPayload
             this.ClientSize = new System.Drawing.Size(721, 274);
             this.Controls.Add(this.btnCancelScan);
             this.Controls.Add(this.chkSubset);
-            this.Controls.Add(this.button3);
+            this.Controls.Add(this.btnCopySelected);
             this.Controls.Add(this.btnSaveAs);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.btnImdbToPhrase);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnScanImdb);
             this.Controls.Add(this.txtSearchExtensions);
             this.Controls.Add(this.chkBxIncludeSubdir);
             this.Controls.Add(this.btnSelectNone);

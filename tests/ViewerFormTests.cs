@@ -96,7 +96,7 @@ namespace fileScanToPayload.Tests
             File.WriteAllLines(catalogue, new[] { "tconst\ttitleType\tprimaryTitle\toriginalTitle" }
                 .Concat(titles.Select((title, index) => "tt" + index + "\tmovie\t" + title + "\t" + title)));
             Environment.SetEnvironmentVariable("IMDB_TITLES", catalogue);
-            Click("button1");
+            Click("btnScanImdb");
         }
 
         private void WaitWhileCancelShows()
@@ -169,11 +169,11 @@ namespace fileScanToPayload.Tests
         {
             Scan(false);
             Clipboard.SetText("before");
-            Click("button3");
+            Click("btnCopySelected");
             Assert.Equal("before", Clipboard.GetText());
 
             Row("Alien.1979.avi").Checked = true;
-            Click("button3");
+            Click("btnCopySelected");
             Assert.Equal("Alien 1979 \t" + Path.Combine(folder, "Alien.1979.avi") + Environment.NewLine, Clipboard.GetText());
         }
 
@@ -254,7 +254,7 @@ namespace fileScanToPayload.Tests
             Click("btnSelectAll");
             ScanImdb(Enumerable.Range(0, 5000).Select(index => "Filler " + index).Concat(new[] { "Alien" }).ToArray());
             // Scan IMDB and Scan Files start nothing while the lookup runs.
-            Click("button1");
+            Click("btnScanImdb");
             Scan(true);
             Assert.Equal(23, List.Items.Count);
             Click("btnCancelScan");
@@ -275,11 +275,11 @@ namespace fileScanToPayload.Tests
             Row("Alien.1979.avi").Checked = true;
             ScanImdb("Alien");
             WaitWhileCancelShows();
-            Click("button2");
+            Click("btnImdbToPhrase");
             Assert.Equal("Alien", Row("Alien.1979.avi").SubItems[1].Text);
             Assert.Equal("Heat 1995 ", Row("heat.1995.mkv").SubItems[1].Text);
 
-            Click("button3");
+            Click("btnCopySelected");
             Assert.Equal("Alien\t" + Path.Combine(folder, "Alien.1979.avi") + Environment.NewLine, Clipboard.GetText());
         }
     }
