@@ -18,7 +18,7 @@ namespace fileScanToPayload
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.ImageList imageListFileIcons;
-        private System.Windows.Forms.Label lblUserName;
+        private System.Windows.Forms.Label lblFolder;
         private System.Windows.Forms.TextBox txtbxFolderToScan;
         private System.Windows.Forms.ColumnHeader extension;
         private System.Windows.Forms.Button btnScanFolder;
@@ -30,7 +30,7 @@ namespace fileScanToPayload
         private System.Windows.Forms.TextBox txtSearchExtensions;
         private System.Windows.Forms.Button btnScanImdb;
         private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblExtension;
         private System.Windows.Forms.Button btnImdbToPhrase;
         private System.Windows.Forms.Button btnSaveAs;
         private System.Windows.Forms.Button btnCopySelected;
@@ -588,7 +588,7 @@ namespace fileScanToPayload
             this.imageListFileIcons = new System.Windows.Forms.ImageList(this.components);
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.btnBrowse = new System.Windows.Forms.Button();
-            this.lblUserName = new System.Windows.Forms.Label();
+            this.lblFolder = new System.Windows.Forms.Label();
             this.txtbxFolderToScan = new System.Windows.Forms.TextBox();
             this.btnScanFolder = new System.Windows.Forms.Button();
             this.btnSelectAll = new System.Windows.Forms.Button();
@@ -597,7 +597,7 @@ namespace fileScanToPayload
             this.txtSearchExtensions = new System.Windows.Forms.TextBox();
             this.btnScanImdb = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblExtension = new System.Windows.Forms.Label();
             this.btnImdbToPhrase = new System.Windows.Forms.Button();
             this.btnSaveAs = new System.Windows.Forms.Button();
             this.btnCopySelected = new System.Windows.Forms.Button();
@@ -673,14 +673,14 @@ namespace fileScanToPayload
             this.btnBrowse.UseVisualStyleBackColor = true;
             this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
-            // lblUserName
+            // lblFolder
             // 
-            this.lblUserName.AutoSize = true;
-            this.lblUserName.Location = new System.Drawing.Point(11, 8);
-            this.lblUserName.Name = "lblUserName";
-            this.lblUserName.Size = new System.Drawing.Size(36, 13);
-            this.lblUserName.TabIndex = 12;
-            this.lblUserName.Text = "Folder";
+            this.lblFolder.AutoSize = true;
+            this.lblFolder.Location = new System.Drawing.Point(11, 8);
+            this.lblFolder.Name = "lblFolder";
+            this.lblFolder.Size = new System.Drawing.Size(36, 13);
+            this.lblFolder.TabIndex = 12;
+            this.lblFolder.Text = "Folder";
             // 
             // txtbxFolderToScan
             // 
@@ -760,15 +760,15 @@ namespace fileScanToPayload
             this.btnScanImdb.UseVisualStyleBackColor = true;
             this.btnScanImdb.Click += new System.EventHandler(this.btnScanImdb_Click);
             // 
-            // label1
+            // lblExtension
             // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(451, 8);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(52, 13);
-            this.label1.TabIndex = 33;
-            this.label1.Text = "extension";
+            this.lblExtension.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.lblExtension.AutoSize = true;
+            this.lblExtension.Location = new System.Drawing.Point(451, 8);
+            this.lblExtension.Name = "lblExtension";
+            this.lblExtension.Size = new System.Drawing.Size(52, 13);
+            this.lblExtension.TabIndex = 33;
+            this.lblExtension.Text = "extension";
             // 
             // btnImdbToPhrase
             // 
@@ -847,7 +847,7 @@ namespace fileScanToPayload
             this.Controls.Add(this.btnCopySelected);
             this.Controls.Add(this.btnSaveAs);
             this.Controls.Add(this.btnImdbToPhrase);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblExtension);
             this.Controls.Add(this.btnScanImdb);
             this.Controls.Add(this.txtSearchExtensions);
             this.Controls.Add(this.chkBxIncludeSubdir);
@@ -856,7 +856,7 @@ namespace fileScanToPayload
             this.Controls.Add(this.btnScanFolder);
             this.Controls.Add(this.txtbxFolderToScan);
             this.Controls.Add(this.btnBrowse);
-            this.Controls.Add(this.lblUserName);
+            this.Controls.Add(this.lblFolder);
             this.Controls.Add(this.lstvwMyFileList);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "ViewerForm";
