@@ -66,7 +66,7 @@ namespace fileScanToPayload
 
             //  Sets the Titlecase Format
             System.Globalization.CultureInfo cultInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Globalization.TextInfo myDateTime = cultInfo.TextInfo;
+            System.Globalization.TextInfo textInfo = cultInfo.TextInfo;
 
             DirectoryInfo Dir1 = new DirectoryInfo(WhatFolder);
 
@@ -98,7 +98,7 @@ namespace fileScanToPayload
                     string story = match.Groups["Movie"].Value;                    
 
                     //  make pretty
-                    story = myDateTime.ToTitleCase(story);                   
+                    story = textInfo.ToTitleCase(story);                   
 
                     ListViewItem item1 = lstvwMyFileList.Items.Add(FInfo.FullName);
                     item1.SubItems.Add(story);
@@ -186,8 +186,7 @@ namespace fileScanToPayload
 
             if (this.folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string myFolder = this.folderBrowserDialog1.SelectedPath;
-                this.txtbxFolderToScan.Text = myFolder;
+                this.txtbxFolderToScan.Text = this.folderBrowserDialog1.SelectedPath;
 
             }
         }
@@ -241,7 +240,8 @@ namespace fileScanToPayload
             {
                 if (item.Checked == true)
                 {
-                    string file1 = (item.SubItems[2].Text + "\\" + item.SubItems[0].Text);                    string file2 = (item.SubItems[2].Text + "\\" + item.SubItems[1].Text);
+                    string file1 = (item.SubItems[2].Text + "\\" + item.SubItems[0].Text);
+                    string file2 = (item.SubItems[2].Text + "\\" + item.SubItems[1].Text);
                     System.IO.File.Move(file2, file1);
                 }
 
@@ -258,7 +258,6 @@ namespace fileScanToPayload
         {
             foreach (KeyValuePair< int, string> imdbitem in scanitems)
             {
-                string storyname = imdbitem.Value;
                 try
                 {
                     // checking for cancellation here
@@ -270,7 +269,7 @@ namespace fileScanToPayload
                         return;
                     }
 
-                    IMDb im = new IMDb(storyname, false);
+                    IMDb im = new IMDb(imdbitem.Value, false);
                     currentScanItem = imdbitem.Key;
                     currentScanValue = im.Title;
                     // Any value other than 100 means "one row finished". The row's index and
@@ -293,7 +292,6 @@ namespace fileScanToPayload
             {
                  if (item.Checked == true)
                 {
-                    string movieName = item.SubItems[0].Text;
                     // Overwrites the phrase with the lookup title, even when the lookup left it
                     // empty.
                     item.SubItems[1].Text = item.SubItems[3].Text;
@@ -450,8 +448,7 @@ namespace fileScanToPayload
                 }
                 else if (File.Exists(item) == true)
                 {
-                    FileInfo fileInfo = new FileInfo(item);
-                    this.txtbxFolderToScan.Text = fileInfo.DirectoryName;
+                    this.txtbxFolderToScan.Text = new FileInfo(item).DirectoryName;
 
                 }
             }
@@ -503,9 +500,7 @@ namespace fileScanToPayload
             {
                 if (item.Checked == true)
                 {
-                    string phraseVal = item.SubItems[1].Text;
-
-                    scanitems.Add(item.Index, phraseVal);
+                    scanitems.Add(item.Index, item.SubItems[1].Text);
                     
                 }
             }
